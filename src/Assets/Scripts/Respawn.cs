@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class Respawn : MonoBehaviour
+{
+    private Transform respawn_Point;
+    void Start()
+    {
+        respawn_Point = transform;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public void Respawn_Char()
+    {
+        transform.position = respawn_Point.position;
+        GetComponent<Rigidbody2D>().velocity = new Vector2(0f, 0f);
+
+    }
+
+    public void Change_Respawn_Point(Transform position)
+    {
+        respawn_Point = position;
+    }
+}
