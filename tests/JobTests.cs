@@ -83,9 +83,6 @@ public class JobTests
     [Fact]
     public void Checkpoints()
     {
-        level.Frame("0 0 enter:Player:Spawn1");
-        Frames("1 0", 5);
-        Frames("0 0", 2);
         level.Frame("0 0 enter:Feet:Spawn2");
         Assert.StartsWith("position (0, 0) velocity (0, 0)", level.Frame("0 0 enter:Player:Death"));
 

@@ -1,4 +1,4 @@
-// Remplaçant simple du moteur Unity (pas le vrai moteur) : seulement les membres qu'appellent les scripts et l'exemple
+//Remplaçant simple du moteur Unity (pas le vrai moteur) : seulement les membres qu'appellent les scripts et l'exemple
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -45,7 +45,7 @@ namespace UnityEngine
     public class GameObject
     {
         public string name;
-        public string tag = "Untagged";
+        public string tag;
         public bool activeSelf { get; private set; } = true;
         public Transform transform { get; }
         private List<Component> components = new List<Component>();
