@@ -71,10 +71,11 @@ public class JobTests
     [Fact]
     public void Death()
     {
-        level.Frame("0 0 enter:Player:Spawn1");
         Frames("1 0", 10);
         Frames("0 0", 6);
         level.Frame("0 1 exit:Feet:Platform2");
+        //Ni les pieds seuls ni un autre objet ne font réapparaître le perso
+        level.Frame("0 0 enter:Feet:Death enter:Platform1:Death");
         Assert.True(level.player.transform.position.x > 0f);
 
         Assert.Equal("position (0, 0) velocity (0, 0) Platform1 on Platform2 on", level.Frame("0 0 enter:Player:Death"));

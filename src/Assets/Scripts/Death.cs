@@ -22,7 +22,7 @@ public class Death : MonoBehaviour
             {
                 platforms_Game_obj.transform.GetChild(j).gameObject.SetActive(true);
             }
+            collision.gameObject.GetComponentInParent<Respawn>().Respawn_Char();
         }
-        collision.gameObject.GetComponentInParent<Respawn>().Respawn_Char();
     }
 }

@@ -100,7 +100,8 @@ public class Deplacement_Perso : MonoBehaviour
             }
             if (is_Accelerating)
             {
-                GetComponent<Rigidbody2D>().velocity = new Vector2(acc_Dep_Hori * ajust_Time_Fps, GetComponent<Rigidbody2D>().velocity.y);
+                //Vitesse par seconde, la même quelle que soit la durée de l'image
+                GetComponent<Rigidbody2D>().velocity = new Vector2(acc_Dep_Hori / 60f, GetComponent<Rigidbody2D>().velocity.y);
             }
 
         }

@@ -5,7 +5,9 @@ public class Respawn : MonoBehaviour
     private Transform respawn_Point;
     void Start()
     {
-        respawn_Point = transform;
+        //Point de départ fixe : la transform du perso le suivrait
+        respawn_Point = new GameObject("Respawn_Point").transform;
+        respawn_Point.position = transform.position;
     }
 
     // Update is called once per frame
