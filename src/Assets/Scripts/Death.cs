@@ -18,9 +18,9 @@ public class Death : MonoBehaviour
     {
         if(collision.gameObject.tag == "Player")
         {
-            for(int i = platforms_Game_obj.transform.childCount, j = 0; j < i; j++)
+            for(int i = 0; i < platforms_Game_obj.transform.childCount; i++)
             {
-                platforms_Game_obj.transform.GetChild(j).gameObject.SetActive(true);
+                platforms_Game_obj.transform.GetChild(i).gameObject.SetActive(true);
             }
             collision.gameObject.GetComponentInParent<Respawn>().Respawn_Char();
         }
