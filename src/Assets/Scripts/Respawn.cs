@@ -23,8 +23,8 @@ public class Respawn : MonoBehaviour
 
     }
 
-    public void Change_Respawn_Point(Transform position)
+    public void Change_Respawn_Point(Transform point)
     {
-        respawn_Point = position;
+        respawn_Point = point;
     }
 }
