@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 //Un test par fonction du jeu, joué image par image dans le niveau de l'exemple
-public class JobTests
+public class GameTests
 {
     private Level level = new Level();
 
